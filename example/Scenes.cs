@@ -22,17 +22,23 @@ public static class Scenes
 	// Fills the inspector field of that name.
 	static void link(object script, string name, object value) => script.GetType().GetField(name).SetValue(script, value);
 
+	// The script's panels; only the first is shown.
+	static void panels(object script, string names)
+	{
+		foreach (var name in names.Split(' '))
+		{
+			var panel = add<dfPanel>(name);
+			panel.gameObject.SetActive(names.StartsWith(name + " "));
+			link(script, name, panel);
+		}
+	}
+
 	// 0: the menu; each button's click is bound to mainscript.OnClick, the volume bar to ProgressBarEvents.
 	static void menu()
 	{
 		var menu = add<mainscript>("menu");
 		menu.buttonclick = add<AudioSource>("buttonclick").gameObject;
-		foreach (var name in "main selectpanel optionpanel quitpanel brief".Split(' '))
-		{
-			var panel = add<dfPanel>(name);
-			panel.gameObject.SetActive(name == "main");
-			link(menu, name, panel);
-		}
+		panels(menu, "main selectpanel optionpanel quitpanel brief");
 		foreach (var (panel, names) in new[] { (menu.main, "play option exit moregames rateus dear lion sniper"), (menu.selectpanel, "1 2 3 4 5 6 7 8 back1"), (menu.brief, "play2"), (menu.optionpanel, "back"), (menu.quitpanel, "yes no") })
 			foreach (var name in names.Split(' '))
 				add<dfControl>(name, "Untagged", panel).Click += menu.OnClick;
@@ -66,12 +72,7 @@ public static class Scenes
 		things<NewBearAi>("hippo1 hippo2", "animal4");
 		things<eyedetection>("man man2 man3", "Enemy");
 		things<pickcoin>("coin1 coin2 coin3 coin4 coin5 diamond1 diamond2 diamond3 diamond4 diamond5", "Untagged");
-		foreach (var name in "mainpanel levelcomplete gameover".Split(' '))
-		{
-			var panel = add<dfPanel>(name);
-			panel.gameObject.SetActive(name == "mainpanel");
-			link(level, name, panel);
-		}
+		panels(level, "mainpanel levelcomplete gameover");
 		foreach (var (name, tag) in new[] { ("bearlabel", "Bear"), ("time", "time"), ("lionlabel", "lion"), ("manlabel", "man"), ("scorelabel", "Untagged"), ("gaindalabel", "Untagged"), ("hippolabel", "Untagged") })
 			link(level, name, add<dfLabel>(name, tag, level.mainpanel));
 		level.sound = add<AudioSource>("sound").gameObject;

@@ -246,7 +246,7 @@ namespace UnityEngine
 				loading.isDone = true;
 				next = loading.scene;
 			}
-			var scripts = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(m => m.enabled).ToList();
+			var scripts = Object.FindObjectsOfType<MonoBehaviour>().Where(m => m.enabled).ToList();
 			foreach (var script in scripts.Where(m => !m.started))
 			{
 				script.started = true;
