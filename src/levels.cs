@@ -63,6 +63,8 @@ public class levels : MonoBehaviour
 
 	bool flag;
 
+	bool passed,failed; // whichever of pass and fail starts first ends the level; the other is dropped
+
 
 	// Use this for initialization
 	void Start ()
@@ -401,10 +403,15 @@ public class levels : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Saves unlock progress at once, then shows the complete panel after a two-second delay.
+	/// Unless the level has failed, saves unlock progress at once, then shows the complete panel
+	/// after a two-second delay.
 	/// </summary>
 	IEnumerator levelpass()
 	{
+		if(failed)
+			yield break;
+
+		passed=true;
 
 		// Progress is only raised, never lowered: a saved level of 5 is kept when level 3 is
 		// replayed.
@@ -438,10 +445,14 @@ public class levels : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the game over panel after one second; it writes no progress.
+	/// Unless the level has passed, shows the game over panel after one second; it writes no progress.
 	/// </summary>
 	IEnumerator levelfail()
 	{
+		if(passed)
+			yield break;
+
+		failed=true;
 		
 		yield return new WaitForSeconds(1f);
 		

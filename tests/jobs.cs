@@ -145,6 +145,8 @@ public class jobs
 		Assert.Equal(2, PlayerPrefs.GetInt("level"));
 		Assert.StartsWith("mainpanel,", screen(run("wait 1.9")));
 		Assert.Equal("levelcomplete", screen(run("wait 0.2")));
+		// the clock running out after the pass fails nothing
+		Assert.Equal("levelcomplete", screen(run("wait 170")));
 		PlayerPrefs.SetInt("level", 5);
 		play(1);
 		run("sword on", "touch bear1", "touch man");
@@ -158,6 +160,9 @@ public class jobs
 		Assert.Contains("time 2 : 49", screen(play(1)));
 		Assert.Contains("time 0 : 0", screen(run("wait 169.5")));
 		Assert.Equal("gameover", screen(run("wait 0.7")));
+		Assert.Equal(1, PlayerPrefs.GetInt("level"));
+		// the goal met after the fail passes nothing
+		Assert.Equal("gameover", screen(run("sword on", "touch bear1", "touch man", "wait 3")));
 		Assert.Equal(1, PlayerPrefs.GetInt("level"));
 		play(1);
 		UnityEngine.Object.FindObjectsOfType<levels>()[0].startlevelfailcouroutine();
