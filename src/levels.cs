@@ -61,7 +61,7 @@ public class levels : MonoBehaviour
 
 	public GameObject sound;   // for sound of congratulations panel
 
-	bool flag;
+	bool progresswritten;
 
 	bool passed,failed; // whichever of pass and fail starts first ends the level; the other is dropped
 
@@ -303,8 +303,8 @@ public class levels : MonoBehaviour
 		scorelabel.Text=scoreup.ToString();
 		
 
-		// Goal checks run every frame while met, so levelpass can be started many times; flag
-		// keeps the saved progress from being written more than once.
+		// Goal checks run every frame while met, so levelpass can be started many times;
+		// progresswritten keeps the saved progress from being written more than once.
 		if(currentlevel==1 && bearkill>=1 && mankill>=1)
 		{
 
@@ -415,7 +415,7 @@ public class levels : MonoBehaviour
 
 		// Progress is only raised, never lowered: a saved level of 5 is kept when level 3 is
 		// replayed.
-		if(PlayerPrefs.GetInt("level")<=8 && !flag)
+		if(PlayerPrefs.GetInt("level")<=8 && !progresswritten)
 		{
 			
 			
@@ -426,7 +426,7 @@ public class levels : MonoBehaviour
 				
 				PlayerPrefs.SetInt("level",currentlevel+1);
 				
-				flag=true;
+				progresswritten=true;
 				
 			}
 			
