@@ -38,9 +38,9 @@ public class load : MonoBehaviour {
 	
 	}
 
-	IEnumerator loadlevel(int levelname)
+	IEnumerator loadlevel(int levelindex)
 	{
-		asyn=Application.LoadLevelAsync(levelname);
+		asyn=Application.LoadLevelAsync(levelindex);
 		
 		yield return asyn;
 
